@@ -1,0 +1,7 @@
+namespace BasicAuthentication
+{
+  public interface IAuthTokenSource
+  {
+    bool TryGetToken(string bodyPassword, string password, int hashType, out string errorMessage);
+  }
+}
