@@ -24,7 +24,7 @@ namespace BasicAuthentication
       {
           if (authorization?.StartsWith("Basic ") != true)
               return Task.FromResult(AuthenticateResult.NoResult());
-          var credentials = System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(authorization[6..])).Split(':', 2);
+          var credentials = System.Buffers.Text.Base64.IsValid(authorization[6..]) ? System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(authorization[6..])).Split(':', 2) : [null];
           var index = Array.IndexOf(allowLogins.Split(','), credentials[0]);
           return Task.FromResult(index < 0 || credentials.ElementAtOrDefault(1) != allowPasswords.Split(',')[index]
               ? AuthenticateResult.Fail("Invalid credentials")
