@@ -2,11 +2,10 @@ using Microsoft.AspNetCore.Authentication;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.Options;
-using System.Security.Cryptography;
 
 namespace BasicAuthentication
 {
-  public class BasicAuthorizeAttribute : Microsoft.AspNetCore.Authorization.AuthorizeAttribute
+  public class BasicAuthorizeAttribute : AuthorizeAttribute
   {
       public BasicAuthorizeAttribute()
       {
